@@ -55,11 +55,10 @@ namespace ePuapExtractor
                 string data = DateTime.Now.ToString("d_M_y-HH_mm_ss");
                 string dok_nazwa = Path.GetFileNameWithoutExtension(Nazwa_pliku_zrodlowego);
                 data = data + "_" + dok_nazwa;
-                // The relative path resolves against the current working directory, while the
-                // folder is later opened relative to the executable's folder.
                 string katalog_dok = "pisma/" + data;
                 if (!Directory.Exists(katalog_dok)) { Directory.CreateDirectory(katalog_dok); }
-                this.Katalog_zalacznikow = katalog_dok;
+                // Kept as a full path, so the folder opened later is the one written here.
+                this.Katalog_zalacznikow = Path.GetFullPath(katalog_dok);
                 foreach (Zalacznik z in Zalaczniki)
                 {
                     currnetFileInfo = z.Nazwa_pliku;
@@ -124,10 +123,9 @@ namespace ePuapExtractor
         public void otworz_katalog_zalacznikow()
         {
             // Katalog_zalacznikow is set only by Zapisz_zalaczniki, which must run first.
-            string assemblyPath = Path.GetDirectoryName(Assembly.GetExecutingAssembly().Location) + "/" + Katalog_zalacznikow;
             Process.Start(new ProcessStartInfo()
             {
-                FileName = assemblyPath,
+                FileName = Katalog_zalacznikow,
                 UseShellExecute = true,
                 Verb = "open"
             });

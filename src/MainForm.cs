@@ -225,9 +225,9 @@ namespace ePuapExtractor
 
 		}
 
-		void Button1DragDrop(object sender, DragEventArgs e) { }
+		void Button1DragDrop(object sender, DragEventArgs e) { MainForm_DragDrop(sender, e); }
 
-		void Button1DragEnter(object sender, DragEventArgs e) { }
+		void Button1DragEnter(object sender, DragEventArgs e) { MainForm_DragEnter(sender, e); }
 
 		void DataGridView1SelectionChanged(object sender, EventArgs e)
 		{
