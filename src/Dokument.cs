@@ -79,15 +79,21 @@ namespace ePuapExtractor
                     else
                     {
                         // A failed write or decode is retried once under a shortened name; if the
-                        // retry also fails, the outer catch stops the loop.
+                        // retry also fails, it is logged and the next attachment is saved.
                         try { File.WriteAllBytes(Sciezka_w_katalogu(katalog_dok, z.Nazwa_pliku), Convert.FromBase64String(z.Dane_base64)); }
                         catch (Exception)
                         {
-                            // Only a file name of 10 or more characters gets here; a shorter one
-                            // throws ArgumentOutOfRangeException into the outer catch, which logs
-                            // it and abandons the remaining attachments.
-                            string nowa_nazwa_pliku = z.Nazwa_pliku.Substring(0, 10) + " (skrocono)";
-                            File.WriteAllBytes(Sciezka_w_katalogu(katalog_dok, nowa_nazwa_pliku + Path.GetExtension(z.Nazwa_pliku)), Convert.FromBase64String(z.Dane_base64));
+                            try
+                            {
+                                // A file name shorter than 10 characters throws here too.
+                                string nowa_nazwa_pliku = z.Nazwa_pliku.Substring(0, 10) + " (skrocono)";
+                                File.WriteAllBytes(Sciezka_w_katalogu(katalog_dok, nowa_nazwa_pliku + Path.GetExtension(z.Nazwa_pliku)), Convert.FromBase64String(z.Dane_base64));
+                            }
+                            catch (Exception ex)
+                            {
+                                forma.Logi.AppendLine("Wystąpił błąd z ekstrakcją pliku [" + currnetFileInfo + "] - " + Environment.NewLine + " błąd wewnętrzny: " + ex.Message);
+                                forma.toolStripStatusLabel1.Text = "!! " + DateTime.Now.ToString("G") + ": wystąpił błąd podczas przetwarzania plików! sprawdź w logach (Aplikacja -> Logi)";
+                            }
                         }
 
                     }

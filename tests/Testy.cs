@@ -150,7 +150,9 @@ namespace ePuapExtractor.Tests
 			string folder = Assert.Single(forma.dokument).Katalog_zalacznikow;
 			Assert.Equal("Przykład", File.ReadAllText(Path.Combine(folder, "decyzja.txt")));
 			Assert.Contains("URL=https://epuap.example/file-download/123", File.ReadAllText(Path.Combine(folder, "pobierz - skan.pdf.url")));
-			Assert.Contains("2. (DO POBRANIA PO ZALOGOWANIU NA EPUAP) skan.pdf", forma.dokument[0].Informacje);
+			// "zly.txt" holds no base64: logged, and the attachments after it are still saved.
+			Assert.Contains("ekstrakcją pliku [zly.txt]", forma.Logi.ToString());
+			Assert.Contains("3. (DO POBRANIA PO ZALOGOWANIU NA EPUAP) skan.pdf", forma.dokument[0].Informacje);
 			// "../poza_katalogiem.txt" climbs out of the folder: refused, nothing written beside it.
 			Assert.Contains("Nieprawidłowa nazwa pliku", forma.Logi.ToString());
 			Assert.Equal(new[] { folder }, Directory.GetFileSystemEntries(Path.Combine(katalog, "pisma")));
