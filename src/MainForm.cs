@@ -72,8 +72,9 @@ namespace ePuapExtractor
 			BindingSource bindingSource = new BindingSource(binding, null);
 			zlacznikiDGV.DataSource = bindingSource;
 
-			// Added after binding, so it follows the generated columns. Its button text comes from
-			// column.Text because UseColumnTextForButtonValue is set.
+			// Added after binding, so it follows the generated columns; an earlier batch's one is
+			// removed first. Its button text comes from column.Text because UseColumnTextForButtonValue is set.
+			if (zlacznikiDGV.Columns.Contains("btn")) zlacznikiDGV.Columns.Remove("btn");
 			DataGridViewButtonColumn column = new DataGridViewButtonColumn();
 			zlacznikiDGV.Columns.Add(column);
 			column.HeaderText = "Katalog";
@@ -170,9 +171,9 @@ namespace ePuapExtractor
                                 epuapDokument.Informacje += doc.SelectSingleNode("//wnio:Informacja[1]", nsMgr).InnerText.Trim();
                                 metoda = 4;
                             }
-                            catch (Exception)
+                            catch (Exception ex4)
                             {
-                                Logi.AppendLine("Metoda czwarta zawiodła! dokument ma nieznany format. Napisz do twórcy aplikacji - autor@mail.example  error: " + ex.Message);
+                                Logi.AppendLine("Metoda czwarta zawiodła! dokument ma nieznany format. Napisz do twórcy aplikacji - autor@mail.example  error: " + ex4.Message);
                             }
 
                         }
@@ -309,8 +310,7 @@ namespace ePuapExtractor
 		/// <summary>
 		/// Handles one batch and calls zakoncz_przetwarzanie once. The first folder found wins and
 		/// every other dropped item is skipped. A ZIP stops the batch after XML files listed before
-		/// it. Extension checks are case-sensitive, so only lowercase ".xml" and ".zip" are handled
-		/// here.
+		/// it. Extension checks ignore case, so ".XML" and ".ZIP" are handled too.
 		/// </summary>
 		void DragDropProcess(string[] files)
 		{
@@ -332,7 +332,7 @@ namespace ePuapExtractor
 			foreach (var file in files)
 			{
 				string ext = Path.GetExtension(file);
-				if (ext == ".zip")
+				if (ext.Equals(".zip", StringComparison.OrdinalIgnoreCase))
 				{
 					// Millisecond precision gives each extraction its own folder. tempDirectory
 					// already ends with a separator.
@@ -348,7 +348,7 @@ namespace ePuapExtractor
 					zakoncz_przetwarzanie();
 					return;
 				}
-				else if (Path.GetExtension(file) == ".xml")
+				else if (ext.Equals(".xml", StringComparison.OrdinalIgnoreCase))
 				{
 					przetwarzaj(file);
 				}
@@ -360,7 +360,7 @@ namespace ePuapExtractor
 		/// <summary>
 		/// Entries are flattened to their file name, so files with the same name in different
 		/// archive folders overwrite each other. Entries with an empty Name are directory entries.
-		/// Each entry is read as text and written back out as text.
+		/// Each entry's bytes are copied as they are, so its declared encoding still holds.
 		/// </summary>
 		void Unzip(string sourceZip, string targetPath)
 		{
@@ -370,10 +370,10 @@ namespace ePuapExtractor
 				{
 					if (string.IsNullOrEmpty(entry.Name))
 						continue;
-					using (StreamReader reader = new StreamReader(entry.Open()))
+					using (Stream reader = entry.Open())
 					{
 						string filePath = Path.Combine(targetPath, entry.Name);
-						File.WriteAllText(filePath, reader.ReadToEnd());
+						using (FileStream plik = File.Create(filePath)) { reader.CopyTo(plik); }
 					}
 				}
 			}
