@@ -3,7 +3,6 @@ using System.Collections.Generic;
 using System.ComponentModel;
 using System.Diagnostics;
 using System.IO;
-using System.Reflection;
 using System.Windows.Forms;
 
 namespace ePuapExtractor
@@ -46,7 +45,7 @@ namespace ePuapExtractor
         public void Zapisz_zalaczniki()
         {
             // Holds the attachment being processed so the error log can name it.
-            string currnetFileInfo = "";
+            string currentFileInfo = "";
             try
             {
                 // The timestamp has one-second resolution, so two documents with the same source
@@ -61,7 +60,7 @@ namespace ePuapExtractor
                 this.Katalog_zalacznikow = Path.GetFullPath(katalog_dok);
                 foreach (Zalacznik z in Zalaczniki)
                 {
-                    currnetFileInfo = z.Nazwa_pliku;
+                    currentFileInfo = z.Nazwa_pliku;
                     // Attachments that hold a download link instead of base64 data become an
                     // internet shortcut the user opens after logging in.
                     if (z.Dane_base64.Contains("file-download"))
@@ -91,7 +90,7 @@ namespace ePuapExtractor
                             }
                             catch (Exception ex)
                             {
-                                forma.Logi.AppendLine("Wystąpił błąd z ekstrakcją pliku [" + currnetFileInfo + "] - " + Environment.NewLine + " błąd wewnętrzny: " + ex.Message);
+                                forma.Logi.AppendLine("Wystąpił błąd z ekstrakcją pliku [" + currentFileInfo + "] - " + Environment.NewLine + " błąd wewnętrzny: " + ex.Message);
                                 forma.toolStripStatusLabel1.Text = "!! " + DateTime.Now.ToString("G") + ": wystąpił błąd podczas przetwarzania plików! sprawdź w logach (Aplikacja -> Logi)";
                             }
                         }
@@ -102,7 +101,7 @@ namespace ePuapExtractor
             }
             catch (Exception ex)
             {
-                forma.Logi.AppendLine("Wystąpił błąd z ekstrakcją pliku [" + currnetFileInfo + "] - " + Environment.NewLine +
+                forma.Logi.AppendLine("Wystąpił błąd z ekstrakcją pliku [" + currentFileInfo + "] - " + Environment.NewLine +
                     " błąd wewnętrzny: " + ex.Message);
                 forma.Logi.AppendLine();
                 forma.Logi.AppendLine();
