@@ -50,17 +50,14 @@ namespace ePuapExtractor
 			zlacznikiDGV.SelectionMode = DataGridViewSelectionMode.FullRowSelect;
 			zlacznikiDGV.DataBindingComplete += (o, _) =>
 			{
-				var gv = o as DataGridView;
+				var dgv = o as DataGridView;
 				// Guards Columns[ColumnCount - 1] from an index of -1 when the grid has no
 				// columns.
-				if (gv.Columns.Count <= 0)
+				if (dgv.Columns.Count <= 0)
 					return;
 
-				if (gv is DataGridView dgv)
-				{
-					dgv.AutoSizeColumnsMode = DataGridViewAutoSizeColumnsMode.AllCells;
-					dgv.Columns[dgv.ColumnCount - 1].AutoSizeMode = DataGridViewAutoSizeColumnMode.Fill;
-				}
+				dgv.AutoSizeColumnsMode = DataGridViewAutoSizeColumnsMode.AllCells;
+				dgv.Columns[dgv.ColumnCount - 1].AutoSizeMode = DataGridViewAutoSizeColumnMode.Fill;
 			};
 
 		}
@@ -235,8 +232,7 @@ namespace ePuapExtractor
 			// MultiSelect is off, so this loop runs at most once.
 			foreach (DataGridViewRow item in zlacznikiDGV.SelectedRows)
 			{
-				var c = (item.DataBoundItem as Dokument);
-				wyswietl(c);
+				wyswietl(item.DataBoundItem as Dokument);
 			}
 		}
 
@@ -257,8 +253,7 @@ namespace ePuapExtractor
 			// RowIndex is -1 for a header click, which must not open a folder.
 			if (senderGrid.Columns[e.ColumnIndex] is DataGridViewButtonColumn && e.RowIndex >= 0)
 			{
-				var c = (zlacznikiDGV.Rows[e.RowIndex].DataBoundItem as Dokument);
-				c.otworz_katalog_zalacznikow();
+				(zlacznikiDGV.Rows[e.RowIndex].DataBoundItem as Dokument).otworz_katalog_zalacznikow();
 			}
 		}
 
