@@ -365,11 +365,8 @@ namespace ePuapExtractor
 				{
 					if (string.IsNullOrEmpty(entry.Name))
 						continue;
-					using (Stream reader = entry.Open())
-					{
-						string filePath = Path.Combine(targetPath, entry.Name);
-						using (FileStream plik = File.Create(filePath)) { reader.CopyTo(plik); }
-					}
+					string filePath = Path.Combine(targetPath, entry.Name);
+					entry.ExtractToFile(filePath, true);
 				}
 			}
 		}
